@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the endless mode's hit score.
+/// </summary>
+public class StickManGenerator : MonoBehaviour {
+
+	public static int hittedScoreEndless;
+}
