@@ -562,7 +562,7 @@ intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("
 
 	}
 	public void Back(){
-		SceneManager.LoadScene(23);
+		SceneManager.LoadScene(25);
 	}
 	public void StampTweens(){
 	}
