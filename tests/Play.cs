@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -24,6 +25,14 @@ public abstract class Play {
 
 	protected static string Label (string name) {
 		return GameObject.Find (name).GetComponent<UILabel> ().text;
+	}
+
+	protected static float X (string name) {
+		return GameObject.Find (name).transform.position.x;
+	}
+
+	protected static int Scene () {
+		return SceneManager.GetActiveScene ().buildIndex;
 	}
 
 	protected static bool Forward (string name) {
