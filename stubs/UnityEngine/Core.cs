@@ -53,7 +53,7 @@ namespace UnityEngine {
 
 		/// <summary>Where value lies from a to b, as 0 to 1, clamped.</summary>
 		public static float InverseLerp (float a, float b, float value) {
-			return a == b ? 0 : Clamp ((value - a) / (b - a), 0, 1);
+			return Clamp ((value - a) / (b - a), 0, 1);
 		}
 	}
 
@@ -104,7 +104,7 @@ namespace UnityEngine {
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
 			Vector3 d = target - current;
 			float length = (float)System.Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z);
-			if (length <= maxDistanceDelta || length == 0) {
+			if (length <= maxDistanceDelta) {
 				return target;
 			}
 			float k = maxDistanceDelta / length;
