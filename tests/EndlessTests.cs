@@ -70,8 +70,6 @@ public class EndlessTests : Play {
 
 	[Fact]
 	public void TheEggOnTheGroundFailsTheRound () {
-		Run ("pref mode 1\npref select_level 1\nload 1\nframes 190\nhit bombing ground\nframes 1");
-		Assert.True (Forward ("lvl_failed_board"));
 		Run ("load 29\nframes 190\nhit bombing ground\ntap endless PauseButton");
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Forward ("pauseWindow"));

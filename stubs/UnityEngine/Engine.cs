@@ -19,7 +19,7 @@ namespace UnityEngine {
 
 		public static void Load (int buildIndex) {
 			foreach (GameObject o in objects) {
-				Gone (o);
+				o.destroyed = true;
 			}
 			objects.Clear ();
 			doomed.Clear ();
@@ -48,7 +48,7 @@ namespace UnityEngine {
 			GUI.captions.Clear ();
 			Each ("OnGUI");
 			foreach (Object o in doomed) {
-				Gone (o);
+				o.destroyed = true;
 				if (o is GameObject g) {
 					objects.Remove (g);
 				}
@@ -57,13 +57,6 @@ namespace UnityEngine {
 			Input.held.Clear ();
 			if (pendingScene.HasValue) {
 				Load (pendingScene.Value);
-			}
-		}
-
-		static void Gone (Object o) {
-			o.destroyed = true;
-			if (o is GameObject g) {
-				g.components.ForEach (c => c.destroyed = true);
 			}
 		}
 
@@ -79,7 +72,7 @@ namespace UnityEngine {
 
 		static void Each (string method) {
 			foreach (Component c in Live ()) {
-				if (c.started && !c.destroyed && c.gameObject.activeInHierarchy) {
+				if (c.started && c.gameObject.activeInHierarchy) {
 					Call (c, method, null);
 				}
 			}

@@ -30,7 +30,6 @@ namespace UnityEngine {
 			GameObject clone = new GameObject (original.name + "(Clone)");
 			clone.tag = original.tag;
 			clone.transform.localPosition = position;
-			clone.transform.localScale = original.transform.localScale;
 			foreach (Component component in original.components) {
 				Component copy = (Component)component.MemberwiseClone ();
 				copy.gameObject = clone;
@@ -140,7 +139,7 @@ namespace UnityEngine {
 	/// </summary>
 	public class Transform : Component {
 		public Vector3 localPosition;
-		public Vector3 localScale = new Vector3 (1, 1, 1);
+		public Vector3 localScale;
 		public Transform parent;
 
 		public Vector3 position {

@@ -3,14 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
+	/// <summary>Nothing is drawn, so the place is not kept.</summary>
 	public struct Rect {
-		public float x, y, width, height;
-
 		public Rect (float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
