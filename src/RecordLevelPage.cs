@@ -65,6 +65,7 @@ public class RecordLevelPage : MonoBehaviour {
 			// Only level 1 checks progress here; the other cases load without re-checking the
 			// unlock threshold.
 			if(PlayerPrefs.GetInt("complete_level") > 3){
+			PlayerPrefs.SetInt("select_level",30);
 			ao=	SceneManager.LoadSceneAsync(31);
 			}
 			print ("");
@@ -85,7 +86,7 @@ public class RecordLevelPage : MonoBehaviour {
 			print ("");
 			break;
 		case 5:
-			PlayerPrefs.SetInt("select_level",35);
+			PlayerPrefs.SetInt("select_level",120);
 			ao=SceneManager.LoadSceneAsync(35);
 			print ("");
 			break;

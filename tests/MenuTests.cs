@@ -49,6 +49,8 @@ public class MenuTests : Play {
 		Assert.Equal (50, PlayerPrefs.GetInt ("select_level"));
 		Assert.Equal (new [] { "Loading..." }, GUI.captions);
 		Assert.Equal (32, Scene ());
+		Run ("pref complete_level 13\nload 27\nframes 1\ntap 5 RecordBreakLevel\nframes 1");
+		Assert.Equal ((120, 35), (PlayerPrefs.GetInt ("select_level"), Scene ()));
 	}
 
 	[Fact]
@@ -56,7 +58,8 @@ public class MenuTests : Play {
 		Run ("pref complete_level 3\nload 27\nframes 1\ntap 1 RecordBreakLevel\nframes 1");
 		Assert.Equal (27, Scene ());
 		Assert.Empty (GUI.captions);
-		Run ("pref complete_level 4\ntap 1 RecordBreakLevel\nframes 1");
+		Run ("pref mode 1\npref select_level 4\npref complete_level 4\ntap 1 RecordBreakLevel\nframes 200");
 		Assert.Equal (31, Scene ());
+		Assert.False (Forward ("lvl_failed_board"));
 	}
 }
