@@ -1,4 +1,4 @@
-// Stand-in for the NGUI widget package: labels, sprites, buttons and tweens, with no drawing; a tween jumps to its end at once.
+// Stand-in for the NGUI widget package: labels, sprites, buttons and tweens, with no drawing; a tween only notes which way it last played.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour {
@@ -15,39 +15,22 @@ public class UIButton : MonoBehaviour {
 }
 
 /// <summary>
-/// playedForward remembers whether the tween was last played forward.
+/// Nothing moves or fades: playedForward remembers whether the tween was last played forward.
 /// </summary>
-public abstract class UITweener : MonoBehaviour {
+public class UITweener : MonoBehaviour {
 	public bool playedForward;
 
 	public void PlayForward () {
 		playedForward = true;
-		Play (true);
 	}
 
 	public void PlayReverse () {
 		playedForward = false;
-		Play (false);
 	}
-
-	protected abstract void Play (bool forward);
 }
 
 public class TweenPosition : UITweener {
-	public Vector3 from;
-	public Vector3 to;
-
-	protected override void Play (bool forward) {
-		transform.localPosition = forward ? to : from;
-	}
 }
 
 public class TweenAlpha : UITweener {
-	public float from;
-	public float to;
-	public float value;
-
-	protected override void Play (bool forward) {
-		value = forward ? to : from;
-	}
 }

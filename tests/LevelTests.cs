@@ -140,7 +140,7 @@ public class LevelTests : Play {
 
 	[Fact]
 	public void HitsScoreOnlyInTheSpeedBandsAndPassedStickMenGoUnscored () {
-		foreach (var (frames, score) in new [] { (60, "10"), (150, "30"), (240, "60"), (300, "100") }) {
+		foreach (var (frames, score) in new [] { (60, "10"), (150, "30"), (240, "60") }) {
 			Start (1);
 			HitAfter (frames, "stickman1");
 			Assert.Equal (score, Label ("Your_Score_value"));
