@@ -17,7 +17,7 @@ public UILabel your_score_val_fail;
 	public static int hittingTargetScore;
 	public static bool soundPause;
 	public static bool coining_invisible;
-	int mm, cc, dd;
+	int mm, cc, complete_latch;
 	string meter_score;
 	UILabel score;
 	int player_pos;
@@ -48,7 +48,7 @@ public UILabel your_score_val_fail;
 	public GameObject pic;
 	UISprite go_pic;
 	public UILabel numbering;
-	int kk;
+	int failed_latch;
 
 	GameObject lvl_complete_board;
 	GameObject lvl_failed_board;
@@ -193,12 +193,11 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 		Playingcar=GameObject.FindWithTag ("playercar");
 		stickman_distance_pos = 0;
 		reward_tween = GameObject.Find ("reward_msg").GetComponent<TweenPosition> ();
-		dd =0;
+		complete_latch =0;
 		go_pic = pic.GetComponent<UISprite>();
 		numbering = count_down.GetComponent<UILabel> ();
 		coining_invisible = false;
-		kk=0;
-		go_pic=pic.GetComponent<UISprite>();
+		failed_latch=0;
 		lvl_complete_board=GameObject.FindWithTag("lvl_complete_board");
 		lvl_failed_board=GameObject.FindWithTag("lvl_failed_board");
 		audios = GetComponent<AudioSource> ();
@@ -207,7 +206,6 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 				audios.Play ();
 			}
 		}
-		GameObject flaied=GameObject.FindWithTag("lvl_failed_board");
 		score = GameObject.FindWithTag("lvl_distance").GetComponent<UILabel>();
 		sec_val_complet=GameObject.FindWithTag("lvl_complete_time").GetComponent<UILabel>();
 		sec_val_failed=GameObject.FindWithTag("lvl_time").GetComponent<UILabel>();
@@ -420,9 +418,9 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 			total_coin=GameObject.FindWithTag("lvl_complete_total_coin").GetComponent<UILabel>();
 			total_coin.text = ""+PlayerPrefs.GetInt("total_coin");
 			if (Camera.main.GetComponent<LevelCameraMoving> ().level_complete_tween == true) {
-				// The dd latch keeps the win sequence, the save and the ad to a single run however
+				// The complete_latch keeps the win sequence, the save and the ad to a single run however
 				// long the flag stays set.
-				if (dd == 0) {
+				if (complete_latch == 0) {
 					cracker1.Play ();
 					cracker2.Play ();
 				 GameObject.FindWithTag ("blacky").GetComponent<TweenAlpha> ().PlayForward ();
@@ -430,24 +428,24 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 					lvl_coin.text = ""+GameObject.Find("collect_L_coin").GetComponent<UILabel>().text;
 					your_score_val_cmplt.text = "" + hittingSpeedScore;
 					lvl_cmplt_distance=GameObject.FindWithTag("lvl_complete_distance").GetComponent<UILabel>();
-					int aaa = SceneManager.GetActiveScene().buildIndex+1;
+					int next_scene = SceneManager.GetActiveScene().buildIndex+1;
 
 
 // Unlocks the next scene index; it only moves forward, so replaying an old level never lowers
 // progress.
-if (PlayerPrefs.GetInt ("mode") == 1 && PlayerPrefs.GetInt ("complete_level") < aaa && PlayerPrefs.GetInt ("complete_level") <= 24) {
-	PlayerPrefs.SetInt ("complete_level", aaa);
+if (PlayerPrefs.GetInt ("mode") == 1 && PlayerPrefs.GetInt ("complete_level") < next_scene && PlayerPrefs.GetInt ("complete_level") <= 24) {
+	PlayerPrefs.SetInt ("complete_level", next_scene);
 }
 if (PlayerPrefs.GetInt ("mode") == 2 && PlayerPrefs.GetInt ("complete_Expert_level") < PlayerPrefs.GetInt ("select_level") + 1 && PlayerPrefs.GetInt ("complete_Expert_level") <= 12) {
 	PlayerPrefs.SetInt ("complete_Expert_level", PlayerPrefs.GetInt ("select_level") + 1);
 }
-					int a = SceneManager.GetActiveScene().buildIndex;
+					int current_scene = SceneManager.GetActiveScene().buildIndex;
 					// The best score is keyed by the scene build index as a string, and only a
 					// higher score is saved.
-					if (PlayerPrefs.GetInt (""+a) < hittingSpeedScore) {
-						PlayerPrefs.SetInt (""+a,hittingSpeedScore);
+					if (PlayerPrefs.GetInt (""+current_scene) < hittingSpeedScore) {
+						PlayerPrefs.SetInt (""+current_scene,hittingSpeedScore);
 					}
-					lvl_cmplt_distance.text = "" +PlayerPrefs.GetInt (""+a);
+					lvl_cmplt_distance.text = "" +PlayerPrefs.GetInt (""+current_scene);
 
 					// The hit count divided by 13 uses integer division, for example 40 / 13 gives
 					// 3.
@@ -457,22 +455,22 @@ if (PlayerPrefs.GetInt ("mode") == 2 && PlayerPrefs.GetInt ("complete_Expert_lev
 					GameObject.FindWithTag("playercar").GetComponent<Rigidbody2D>().isKinematic=true;
 
 				FullPageAdScript.instance.ShowAd();
-					dd = 1;
+					complete_latch = 1;
 				}
 					
 			}
 			total_coin=GameObject.FindWithTag("total_coins").GetComponent<UILabel>();
 			total_coin.text = ""+PlayerPrefs.GetInt("total_coin");
 			if (GameObject.FindWithTag ("bombing").GetComponent<LevelEggCollider> ().level_failed_tween == true) {
-				// The kk latch keeps the fail board and the save to a single run, as dd does for a
-				// win.
-				if (kk == 0) {
+				// The failed_latch keeps the fail board and the save to a single run, as complete_latch
+				// does for a win.
+				if (failed_latch == 0) {
 					GameObject.FindWithTag ("blacky").GetComponent<TweenAlpha> ().PlayForward ();
 
 					sec_val_failed.text = ""+StickMan.hiting_count/13;
-					int a = SceneManager.GetActiveScene().buildIndex;
-					if (PlayerPrefs.GetInt (""+a) < hittingSpeedScore) {
-						PlayerPrefs.SetInt (""+a,hittingSpeedScore);
+					int current_scene = SceneManager.GetActiveScene().buildIndex;
+					if (PlayerPrefs.GetInt (""+current_scene) < hittingSpeedScore) {
+						PlayerPrefs.SetInt (""+current_scene,hittingSpeedScore);
 					}
 					lvl_coin=GameObject.FindWithTag("lvl_coins").GetComponent<UILabel>();
 					lvl_coin.text = "0";
@@ -480,7 +478,7 @@ if (PlayerPrefs.GetInt ("mode") == 2 && PlayerPrefs.GetInt ("complete_Expert_lev
 
 					lvl_failed_board.GetComponent<TweenPosition> ().PlayForward ();
 					coining_invisible = true;
-					kk = 1;
+					failed_latch = 1;
 					// second_fail goes up in Replay after each failed run; once it reaches 1 the
 					// ads play here and the counter drops to -1, so two more failed replays are
 					// needed before they play again.
@@ -501,9 +499,7 @@ if (PlayerPrefs.GetInt ("mode") == 2 && PlayerPrefs.GetInt ("complete_Expert_lev
 
 		reward_tween.PlayReverse();
 		if (GameObject.FindWithTag ("bombing").GetComponent<LevelEggCollider> ().level_failed_tween == true) {
-			int a = PlayerPrefs.GetInt ("second_fail");
-			int b = a+1;
-			PlayerPrefs.SetInt ("second_fail", b);
+			PlayerPrefs.SetInt ("second_fail", PlayerPrefs.GetInt ("second_fail")+1);
 		}
 	
 
@@ -543,16 +539,16 @@ intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("
 		FullPageAdScript.instance.ShowAd();
 		if (PlayerPrefs.GetInt ("mode") == 1) {
 			// In normal mode the scene build index doubles as the level number.
-			int a = SceneManager.GetActiveScene ().buildIndex +1;
-			PlayerPrefs.SetInt ("select_level", a);
-			SceneManager.LoadScene(a);	
+			int next_scene = SceneManager.GetActiveScene ().buildIndex +1;
+			PlayerPrefs.SetInt ("select_level", next_scene);
+			SceneManager.LoadScene(next_scene);	
 		}
 		if (PlayerPrefs.GetInt ("mode") == 2) {
-			int b =PlayerPrefs.GetInt ("select_level") + 1;
-			print (b);
+			int next_level =PlayerPrefs.GetInt ("select_level") + 1;
+			print (next_level);
 			// Expert mode has 12 levels; after the last one the game moves to scene 30.
-			if (b < 13) {
-				PlayerPrefs.SetInt ("select_level", b);
+			if (next_level < 13) {
+				PlayerPrefs.SetInt ("select_level", next_level);
 				SceneManager.LoadScene (SceneManager.GetActiveScene ().buildIndex + 1);
 			}else{
 				SceneManager.LoadScene (30);
