@@ -222,12 +222,12 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 	void Update () {
 		if ((LevelCameraMoving.loading_wait == false && count_down.activeInHierarchy == true) ) {
 			// Shows 3, 2, 1 as the camera delay rises; (int) truncates toward zero, so "GO"
-			// appears once pp drops below 1, when delay passes 2.3.
-			float pp=3.3f-(LevelCameraMoving.delay);
-			if((int)pp<=0){
+			// appears once seconds_left drops below 1, when delay passes 2.3.
+			float seconds_left=3.3f-LevelCameraMoving.delay;
+			if((int)seconds_left<=0){
 				numbering.text = "GO";
 			}else{
-				numbering.text = pp.ToString("0");
+				numbering.text = seconds_left.ToString("0");
 			}
 			// The fill runs from 0 at delay 0 up to 1 at delay 2.9.
 			go_pic.fillAmount = Mathf.InverseLerp(2.9f, 0f, LevelCameraMoving.delay);

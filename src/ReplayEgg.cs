@@ -60,11 +60,11 @@ public class ReplayEgg : MonoBehaviour {
 		if (MovingCamera.loading_wait_end == false) {
 			// Countdown from 3.3 seconds; (int) truncates, so "GO" shows for the last fraction
 			// below 1, e.g. delay_end 2.5 gives 0.8, shown as "GO".
-			float aa = 3.3f - MovingCamera.delay_end;
-			if ((int)aa == 0) {
+			float seconds_left = 3.3f - MovingCamera.delay_end;
+			if ((int)seconds_left == 0) {
 				numbering.text="GO";
 			}else{
-				numbering.text=aa.ToString("0");
+				numbering.text=seconds_left.ToString("0");
 			}
 			// Fill runs from 0 at delay_end 2.9 to 1 at 0 elapsed, clamped outside that range.
 			go_pic.fillAmount = Mathf.InverseLerp(2.9f,0.0f,MovingCamera.delay_end);
