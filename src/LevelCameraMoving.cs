@@ -15,12 +15,12 @@ public class LevelCameraMoving : MonoBehaviour {
     private Vector3 vec;
     private float destination_pos;
     private float huddle_pos;
-    private float des;
-    private float des_X;
-    private float hud;
-    private float hud_X;
+    private float destination_width;
+    private float destination_x;
+    private float huddle_width;
+    private float huddle_x;
     public bool level_complete_tween;
-    private int c;
+    private int coins_added;
     private bool moving_camera;
     public static bool loading_wait;
     public static float delay;
@@ -47,15 +47,15 @@ public class LevelCameraMoving : MonoBehaviour {
         {
             audios.Play();
         }
-        des = GameObject.Find("destination").GetComponent<BoxCollider2D>().bounds.size.x;
-        des_X = GameObject.Find("destination").transform.localPosition.x;
-        hud_X = GameObject.Find("huddels").transform.localPosition.x;
-        hud = GameObject.Find("huddels").GetComponent<BoxCollider2D>().bounds.size.x;
+        destination_width = GameObject.Find("destination").GetComponent<BoxCollider2D>().bounds.size.x;
+        destination_x = GameObject.Find("destination").transform.localPosition.x;
+        huddle_x = GameObject.Find("huddels").transform.localPosition.x;
+        huddle_width = GameObject.Find("huddels").GetComponent<BoxCollider2D>().bounds.size.x;
         vec = transform.localPosition;
-        // Finish line is taken as the destination collider's left edge: with des_X 50 and width 4,
-        // the camera stops following at x 46.
-        destination_pos = des_X - des;
-        huddle_pos = hud_X + hud;
+        // Finish line is taken as the destination collider's left edge: with destination_x 50 and
+        // width 4, the camera stops following at x 46.
+        destination_pos = destination_x - destination_width;
+        huddle_pos = huddle_x + huddle_width;
         player = GameObject.FindWithTag("playercar");
     }
 
@@ -84,13 +84,13 @@ public class LevelCameraMoving : MonoBehaviour {
             reward_tween.PlayForward();
             UnityAdsExample.reward_popup = false;
         }
-        // The flag c makes this run once per scene load, so coins are added to total_coin a single
-        // time even though level_complete_tween stays true every frame after. Scene build index 26
-        // never adds coins here.
-        if ((SceneManager.GetActiveScene().buildIndex != 26) && level_complete_tween && (c == 0))
+        // The coins_added flag makes this run once per scene load, so coins are added to total_coin
+        // a single time even though level_complete_tween stays true every frame after. Scene build
+        // index 26 never adds coins here.
+        if ((SceneManager.GetActiveScene().buildIndex != 26) && level_complete_tween && (coins_added == 0))
         {
             PlayerPrefs.SetInt("total_coin", PlayerPrefs.GetInt("total_coin") + count_coin);
-            c = 1;
+            coins_added = 1;
         }
         // loading_wait turns true once more than 3 seconds of frame time have passed since Start,
         // and delay keeps growing after that.
