@@ -7,7 +7,7 @@ using UnityEngine;
 public class LevelBwd : MonoBehaviour {
 
 	public static float speed_bwd;
-	bool flag;
+	bool pressed;
 	AudioSource audios;
 	GameObject bombing;
 	GameObject playercar;
@@ -23,7 +23,7 @@ public class LevelBwd : MonoBehaviour {
 	void FixedUpdate () {
 
 		if (LevelCameraMoving.loading_wait == true) {
-			if (flag && !bombing.GetComponent<LevelEggCollider>().level_failed_tween) {
+			if (pressed && !bombing.GetComponent<LevelEggCollider>().level_failed_tween) {
 				transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				// Reverse speed falls by 100 per second from 250, clamped at 0.
 				speed_bwd -= Time.deltaTime * 100;
@@ -35,7 +35,7 @@ public class LevelBwd : MonoBehaviour {
 
 	void OnMouseDown(){
 		if (LevelCameraMoving.loading_wait == true && CarGenerate.isTouchEnable ==false) {
-			flag = true;
+			pressed = true;
 			if (!audios.isPlaying && !LevelDestroy.soundPause) {
 				if (PlayerPrefs.GetString("sound") == "on") {
 					audios.Play ();
@@ -45,7 +45,7 @@ public class LevelBwd : MonoBehaviour {
 	}
 
 	void OnMouseUp(){
-		flag = false;
+		pressed = false;
 		speed_bwd = 250f;
 		transform.localScale = new Vector3 (0.7068325f, 0.7068325f, 0.7068325f);
 	}

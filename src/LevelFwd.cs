@@ -7,7 +7,7 @@ using UnityEngine;
 public class LevelFwd : MonoBehaviour {
 
 	public static float speed_fwd;
-	bool flag;
+	bool pressed;
 	AudioSource audios;
 	GameObject bombing;
 	GameObject playercar;
@@ -23,7 +23,7 @@ public class LevelFwd : MonoBehaviour {
 	void FixedUpdate () {
 
 		if (LevelCameraMoving.loading_wait == true) {
-			if (flag && !bombing.GetComponent<LevelEggCollider>().level_failed_tween) {
+			if (pressed && !bombing.GetComponent<LevelEggCollider>().level_failed_tween) {
 				transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				// Speed ramps by 100 per second while held and is clamped to 250-800.
 				speed_fwd += Time.deltaTime*100;
@@ -35,7 +35,7 @@ public class LevelFwd : MonoBehaviour {
 
 	void OnMouseDown(){
 		if (LevelCameraMoving.loading_wait == true && CarGenerate.isTouchEnable ==false) {
-			flag = true;
+			pressed = true;
 			if (!audios.isPlaying && !LevelDestroy.soundPause) {
 				if (PlayerPrefs.GetString("sound") == "on") {
 					audios.Play ();
@@ -47,6 +47,6 @@ public class LevelFwd : MonoBehaviour {
 	void OnMouseUp(){
 		transform.localScale = new Vector3 (0.7068325f, 0.7068325f, 0.7068325f);
 		speed_fwd = 250f;
-		flag = false;
+		pressed = false;
 	}
 }

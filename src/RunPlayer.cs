@@ -8,19 +8,18 @@ public class RunPlayer : MonoBehaviour {
 
 	public GameObject fwd;
 	public static float speed_fwd;
-	bool flag;
+	bool pressed;
 	public GameObject background;
 	AudioSource audios;
 	Vector2 offset;
 
-	// EndFail;
-	bool end_f;
+	bool end_fail;
 	GameObject bombing;
 	GameObject playercar;
 	// Use this for initialization
 	void Start () {
 
-		end_f = false;
+		end_fail = false;
 		audios = GetComponent<AudioSource>();
 		bombing = GameObject.FindWithTag ("bombing");
 		playercar = GameObject.FindWithTag ("playercar");
@@ -30,8 +29,8 @@ public class RunPlayer : MonoBehaviour {
 	void FixedUpdate () {
 
 		if (MovingCamera.loading_wait_end == true) {
-			end_f = bombing.GetComponent<LevelEggCollider>().end_fail;
-			if (flag && !end_f) {
+			end_fail = bombing.GetComponent<LevelEggCollider>().end_fail;
+			if (pressed && !end_fail) {
 				transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				// Speed ramps by 100 per second while held and is clamped to 250–800, e.g. after 2
 				// s it reaches 450.
@@ -46,7 +45,7 @@ public class RunPlayer : MonoBehaviour {
 
 	void OnMouseDown(){
 		if (MovingCamera.loading_wait_end == true && CarGenerate.isTouchEnable ==false) {
-			flag = true;
+			pressed = true;
 			if (!audios.isPlaying && !ReplayEgg.soundPauseEnd) {
 				if (PlayerPrefs.GetString("sound") == "on") {
 					audios.Play ();
@@ -60,6 +59,6 @@ public class RunPlayer : MonoBehaviour {
 		// at 250.
 		transform.localScale = new Vector3 (0.7068325f, 0.7068325f, 0.7068325f);
 		speed_fwd = 250f;
-		flag = false;
+		pressed = false;
 	}
 }

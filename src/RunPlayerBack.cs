@@ -8,19 +8,18 @@ public class RunPlayerBack : MonoBehaviour {
 
 	public GameObject fwd;
 	public static float speed_bwd;
-	bool flag;
+	bool pressed;
 	public GameObject background;
 	AudioSource audios;
 
-	// EndFail;
-	bool end_f;
+	bool end_fail;
 	GameObject bombing;
 	GameObject playercar;
 	// Use this for initialization
 	void Start () {
 		
 		speed_bwd = 250f;
-		end_f = false;
+		end_fail = false;
 		audios = GetComponent<AudioSource>();
 		bombing = GameObject.FindWithTag ("bombing");
 		playercar = GameObject.FindWithTag ("playercar");
@@ -29,8 +28,8 @@ public class RunPlayerBack : MonoBehaviour {
 	void FixedUpdate () {
 		
 		if (MovingCamera.loading_wait_end == true) {
-			end_f = bombing.GetComponent<LevelEggCollider>().end_fail;
-			if (flag && !end_f) {
+			end_fail = bombing.GetComponent<LevelEggCollider>().end_fail;
+			if (pressed && !end_fail) {
 				transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				// Unlike forward, reverse speed falls by 100 per second from 250, clamped at 0, so
 				// after 2.5 s of holding the push stops.
@@ -43,7 +42,7 @@ public class RunPlayerBack : MonoBehaviour {
 	void OnMouseDown(){
 		// Presses only count after the countdown ends and while CarGenerate allows touch.
 		if (MovingCamera.loading_wait_end == true && CarGenerate.isTouchEnable ==false) {
-			flag = true;
+			pressed = true;
 			if (!audios.isPlaying && !ReplayEgg.soundPauseEnd) {
 				if (PlayerPrefs.GetString("sound") == "on") {
 					audios.Play ();
@@ -53,7 +52,7 @@ public class RunPlayerBack : MonoBehaviour {
 	}
 
 	void OnMouseUp(){
-		flag = false;
+		pressed = false;
 		// Release restores full reverse speed for the next press.
 		speed_bwd = 250f;
 		transform.localScale = new Vector3 (0.7068325f, 0.7068325f, 0.7068325f);
