@@ -109,7 +109,7 @@ public class Shop : MonoBehaviour {
 	void Update () {
 	
 		// Refreshed every frame so the label follows coin changes made by purchases.
-		avl_coins.text = string.Empty + PlayerPrefs.GetInt("total_coin");
+		avl_coins.text = "" + PlayerPrefs.GetInt("total_coin");
 	}
 
 	public void CarFree(){
