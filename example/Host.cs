@@ -27,53 +27,53 @@ public static class Host {
 	/// <summary>Follows each line of the text; blank lines and comments are skipped.</summary>
 	public static void Run (string lines) {
 		foreach (string line in lines.Split ('\n')) {
-			string[] w = line.Split ('#') [0].Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
-			if (w.Length > 0) {
-				Follow (w);
+			string[] words = line.Split ('#') [0].Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length > 0) {
+				Follow (words);
 			}
 		}
 	}
 
-	static void Follow (string[] w) {
-		switch (w [0]) {
+	static void Follow (string[] words) {
+		switch (words [0]) {
 		case "pref":
-			if (int.TryParse (w [2], out int number)) {
-				PlayerPrefs.SetInt (w [1], number);
+			if (int.TryParse (words [2], out int number)) {
+				PlayerPrefs.SetInt (words [1], number);
 			} else {
-				PlayerPrefs.SetString (w [1], w [2]);
+				PlayerPrefs.SetString (words [1], words [2]);
 			}
 			break;
 		case "load":
-			Engine.Load (int.Parse (w [1]));
+			Engine.Load (int.Parse (words [1]));
 			break;
 		case "frames":
-			for (int i = int.Parse (w [1]); i > 0; i--) {
+			for (int i = int.Parse (words [1]); i > 0; i--) {
 				Engine.Frame ();
 			}
 			break;
 		case "down":
-			Named (w [1]).SendMessage ("OnMouseDown");
+			Named (words [1]).SendMessage ("OnMouseDown");
 			break;
 		case "up":
-			Named (w [1]).SendMessage ("OnMouseUp");
+			Named (words [1]).SendMessage ("OnMouseUp");
 			break;
 		case "tap":
-			Named (w [1]).SendMessage (w [2]);
+			Named (words [1]).SendMessage (words [2]);
 			break;
 		case "hit":
-			Named (w [1]).SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = Named (w [2]) });
-			Named (w [2]).SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = Named (w [1]) });
+			Named (words [1]).SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = Named (words [2]) });
+			Named (words [2]).SendMessage ("OnCollisionEnter2D", new Collision2D { gameObject = Named (words [1]) });
 			break;
 		case "enter":
-			Named (w [1]).SendMessage ("OnTriggerEnter2D", Named (w [2]).GetComponent<Collider2D> ());
-			Named (w [2]).SendMessage ("OnTriggerEnter2D", Named (w [1]).GetComponent<Collider2D> ());
+			Named (words [1]).SendMessage ("OnTriggerEnter2D", Named (words [2]).GetComponent<Collider2D> ());
+			Named (words [2]).SendMessage ("OnTriggerEnter2D", Named (words [1]).GetComponent<Collider2D> ());
 			break;
 		case "move":
-			Transform t = Named (w [1]).transform;
-			t.localPosition = new Vector3 (float.Parse (w [2]), t.localPosition.y, t.localPosition.z);
+			Transform t = Named (words [1]).transform;
+			t.localPosition = new Vector3 (float.Parse (words [2]), t.localPosition.y, t.localPosition.z);
 			break;
 		case "key":
-			Input.held.Add (Enum.Parse<KeyCode> (w [1]));
+			Input.held.Add (Enum.Parse<KeyCode> (words [1]));
 			break;
 		case "show":
 			Show ();
