@@ -418,8 +418,8 @@ stickman_count_value= GameObject.Find ("stickman_count_value").GetComponent<UILa
 			total_coin=GameObject.FindWithTag("lvl_complete_total_coin").GetComponent<UILabel>();
 			total_coin.text = ""+PlayerPrefs.GetInt("total_coin");
 			if (Camera.main.GetComponent<LevelCameraMoving> ().level_complete_tween == true) {
-				// The complete_latch keeps the win sequence, the save and the ad to a single run however
-				// long the flag stays set.
+				// The complete_latch keeps the win sequence, the save and the ad to a single run
+				// however long the flag stays set.
 				if (complete_latch == 0) {
 					cracker1.Play ();
 					cracker2.Play ();
